@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// When the player enters this trigger, the current rider explodes and the level fails.
+/// </summary>
+public class Destroy : MonoBehaviour
+{
+    public GameManager GM;
+    // Start is called before the first frame update
+    void Start()
+    {
+       GM = FindObjectOfType(typeof(GameManager)) as GameManager;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+         GM = FindObjectOfType(typeof(GameManager)) as GameManager;
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        GM = FindObjectOfType(typeof(GameManager)) as GameManager;
+        
+        if(other.gameObject.tag == "Player")
+        {
+            GM.Explosion.SetActive(true);
+            GM.Explosion.transform.position = GM.body[gameplay.count].transform.position;
+            GM.body[gameplay.count].GetComponent<Rigidbody>().AddForce(transform.forward*2000);
+            GM.Player[gameplay.count].GetComponent<AudioSource>().PlayOneShot(GM.explosionSound);
+            GM.Player[gameplay.count].GetComponent<AudioSource>().PlayOneShot(GM.oohSound);
+            // Both waits use scaled time, so the 0.12 s flicker ends before Failed freezes time at
+            // 1 s.
+            StartCoroutine(wait());
+            Debug.Log(GM.levelfail);
+            // GameManager.Update consumes and clears this flag.
+            GM.levelfail = true;
+        }
+    }
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(0.1f);
+        GM.body[gameplay.count].SetActive(false);
+        yield return new WaitForSeconds(0.02f);
+        GM.body[gameplay.count].SetActive(true);
+        GetComponent<Destroy>().enabled = false;
+    }
+}
