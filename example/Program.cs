@@ -44,6 +44,7 @@ public static class Program
             // Each level lies 1000 units along x from the one before; its end 500 past its start.
             GM.PlayerPositions[i] = Child(GM.levels[i], "start", new Vector3(1000 * i, 2, 0));
             GM.EndPositions[i] = Child(GM.levels[i], "end", new Vector3(1000 * i + 500, 2, 0));
+            GM.EndPositions[i].AddComponent<Finish>();
         }
         GM.Player = new GameObject[2];
         GM.body = new GameObject[2];

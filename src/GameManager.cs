@@ -120,8 +120,8 @@ public class GameManager : MonoBehaviour
         if (MadLevelManager.MadLevel.arguments == "L6") { time = 180; count = 5; PlayerOn(); }
         if (MadLevelManager.MadLevel.arguments == "L7") { time = 180; count = 6; PlayerOn(); }
         if (MadLevelManager.MadLevel.arguments == "L8") { time = 200; count = 7; PlayerOn(); }
-        if (MadLevelManager.MadLevel.arguments == "L9") { time = 300; count = 8; }
-        if (MadLevelManager.MadLevel.arguments == "L10") { time = 180; count = 9; }
+        if (MadLevelManager.MadLevel.arguments == "L9") { time = 300; count = 8; PlayerOn(); }
+        if (MadLevelManager.MadLevel.arguments == "L10") { time = 180; count = 9; PlayerOn(); }
     }
 //Ad For Success Screen
     IEnumerator Add1()

@@ -46,6 +46,7 @@ public class LevelSceneTests : IDisposable
 
     [Theory]
     [InlineData("L2", 1, "02:00")]
+    [InlineData("L9", 8, "05:00")]
     public void LevelStartsAtItsPositionAndWaitsOnTheStartPanel(string level, int count, string limit)
     {
         GameManager gm = Load(level);
@@ -165,6 +166,25 @@ public class LevelSceneTests : IDisposable
         Assert.Equal("02:00", gm.Time_text.text);
         Play("wait:1.2");
         Assert.True(gm.start.activeSelf);
+    }
+
+    [Fact]
+    public void FinishShowsTheSuccessPanelAndStoresTheLevelAsCompleted()
+    {
+        GameManager gm = Ride("L1");
+        Play("trigger:Finish:Ground", "wait:3");
+        Assert.False(gm.success.activeSelf);
+        Play("trigger:Finish:Player", "wait:0.1");
+        Assert.False(gm.mobileButtons.activeSelf);
+        Assert.False(gm.Player[gameplay.count].GetComponent<Motorcycle_Controller>().forMobile);
+        Assert.Contains("sound success from GameManager", output.ToString());
+        Play("wait:2.3");
+        Assert.False(gm.success.activeSelf);
+        Assert.Contains("Unity Ads: show ad", output.ToString());
+        Play("wait:0.2");
+        Assert.True(gm.success.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("level_L1_completed"));
+        Assert.Equal(0, Time.timeScale);
     }
 
     [Theory]
