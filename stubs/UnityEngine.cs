@@ -17,8 +17,7 @@ namespace UnityEngine
         /// <summary>The first component of this type on an active object of the scene, or null.</summary>
         public static Object FindObjectOfType(Type type)
         {
-            return PlayerLoop.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components)
-                .FirstOrDefault(type.IsInstanceOfType);
+            return PlayerLoop.ActiveComponents().FirstOrDefault(type.IsInstanceOfType);
         }
     }
 
@@ -253,8 +252,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             scaledTime += Time.deltaTime;
-            MonoBehaviour[] behaviours = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components)
-                .OfType<MonoBehaviour>().Where(b => b.enabled).ToArray();
+            MonoBehaviour[] behaviours = ActiveComponents().OfType<MonoBehaviour>().Where(b => b.enabled).ToArray();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
@@ -268,6 +266,12 @@ namespace UnityEngine
                 waiting.Remove(routine);
                 Run(routine.Value);
             }
+        }
+
+        /// <summary>The components of the scene's objects that are active in the hierarchy.</summary>
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components);
         }
 
         internal static void Run(IEnumerator routine)
