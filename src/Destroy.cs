@@ -24,8 +24,11 @@ public class Destroy : MonoBehaviour
     {
         GM = FindObjectOfType(typeof(GameManager)) as GameManager;
         
-        if(other.gameObject.tag == "Player")
+        // Unity still sends triggers to a disabled script, so enabled is what makes the crash
+        // happen once.
+        if(other.gameObject.tag == "Player" && enabled)
         {
+            enabled = false;
             GM.Explosion.SetActive(true);
             GM.Explosion.transform.position = GM.body[gameplay.count].transform.position;
             GM.body[gameplay.count].GetComponent<Rigidbody>().AddForce(transform.forward*2000);

@@ -23,8 +23,11 @@ public class Hurdles : MonoBehaviour
 	void OnTriggerEnter(Collider other)
 	{
 		GM = FindObjectOfType(typeof(GameManager)) as GameManager;
-		if (other.gameObject.tag == "Wood" || other.gameObject.tag == "Ground")
+		// Unity still sends triggers to a disabled script, so enabled is what makes the crash
+		// happen once.
+		if ((other.gameObject.tag == "Wood" || other.gameObject.tag == "Ground") && enabled)
 		{
+			enabled = false;
 			GM.Explosion.SetActive(true);
 			GM.Explosion.transform.position = GM.body[gameplay.count].transform.position;
 			GM.body[gameplay.count].GetComponent<Rigidbody>().AddForce(transform.forward * 2000);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using MadLevelManager;
 using UnityEngine;
 using Xunit;
@@ -112,11 +113,13 @@ public class LevelSceneTests : IDisposable
         Assert.Equal(gm.body[gameplay.count].transform.position, gm.Explosion.transform.position);
         Assert.Contains("sound explosion from rider", output.ToString());
         Assert.Contains("sound ooh from rider", output.ToString());
-        Play("wait:0.9");
+        // The rider enters again during the flicker and after it: the crash happens once.
+        Play("trigger:" + script + ":" + crash, "wait:0.9");
         Assert.False(gm.fail.activeSelf);
-        Play("wait:0.2");
+        Play("trigger:" + script + ":" + crash, "wait:0.2");
         Assert.True(gm.fail.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Assert.Single(Regex.Matches(output.ToString(), "sound explosion from rider"));
     }
 
     [Fact]
